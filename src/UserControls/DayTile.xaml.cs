@@ -86,6 +86,10 @@ namespace ColorfulCalendar.UserControls
         {
             InitializeComponent();
 
+            // Every tile starts in the theme colour, before CalMonth sets IsCurSelectMonth and
+            // IsToday, so the inactive-month and today colours paint over it.
+            this.LayoutRoot.Background = new SolidColorBrush(Models.ColorExtensions.ToAccentColor((App.Current as App).MyCalendarSettings.MonthCalendarSettings.ActiveMonthDayTileBackColor));
+
             this.Loaded += DayTile_Loaded;
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Media;
 using ColorfulCalendar.Models;
 using ColorfulCalendar.Models.CalendarSettings;
 using Xunit;
@@ -34,6 +35,20 @@ namespace ColorfulCalendar.Tests
             var settings = CalendarSettingsObject.LoadDefaultCalendarSettings();
 
             Assert.Contains(settings.CalendarBackgroundImagePath, BackgroundImages.GetBackgroundImageList());
+        }
+
+        [Fact]
+        public void DefaultThemeColourIsAListedAccentAndEveryAccentPaints()
+        {
+            string stored = CalendarSettingsObject.LoadDefaultCalendarSettings().MonthCalendarSettings.ActiveMonthDayTileBackColor;
+
+            // The theme page's ListPicker throws when the stored colour is not among its items.
+            Assert.Contains(stored, ColorExtensions.AccentColors());
+            Assert.Equal(Color.FromArgb(0xFF, 0x00, 0xAB, 0xA9), ColorExtensions.ToAccentColor(stored));
+            foreach (string name in ColorExtensions.AccentColors())
+            {
+                Assert.NotEqual(Colors.Black, ColorExtensions.ToAccentColor(name));
+            }
         }
     }
 }

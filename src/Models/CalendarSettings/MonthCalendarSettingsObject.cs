@@ -6,8 +6,10 @@ namespace ColorfulCalendar.Models.CalendarSettings
     public class MonthCalendarSettingsObject
     {
         /// <summary>
-        /// These strings are passed to ColorReflector.GetColor by DayTile to paint tile
-        /// backgrounds.
+        /// DayTile paints tile backgrounds with these names: the today and inactive-month colours
+        /// are Colors property names, passed to ColorReflector.GetColor; the active-month colour is
+        /// a phone accent name from ColorExtensions.AccentColors, turned into its colour by
+        /// ColorExtensions.ToAccentColor.
         /// </summary>
         public string TodayTileBackColor { get; set; }
         public string ActiveMonthDayTileBackColor { get; set; }
