@@ -50,7 +50,8 @@ namespace ColorfulCalendar.Models
         /// One entry per Gregorian year from 1901 to 2100. Term k (0 is 小寒, 23 is 冬至) takes bits
         /// 2k and 2k+1: the day of the month on which it falls in China time (UTC+8), less
         /// TermBaseDays[k]. A term begins when the sun's apparent longitude reaches a multiple of
-        /// 15 degrees; the moments were worked out with an astronomical ephemeris.
+        /// 15 degrees; the moments were worked out with the astronomy-engine ephemeris, and every
+        /// day agrees with the lunar-javascript library's terms.
         /// </summary>
         private static readonly long[] SolarTermInfo = new long[]
         {
