@@ -130,11 +130,13 @@ namespace ColorfulCalendar.Models
             int offset = (this.date - MinDate).Days;
             int year = FirstYear;
             int info = LunarYearInfo[0];
-            while (offset >= GetDaysInLunarYear(info))
+            int daysInYear = GetDaysInLunarYear(info);
+            while (offset >= daysInYear)
             {
-                offset -= GetDaysInLunarYear(info);
+                offset -= daysInYear;
                 year++;
                 info = LunarYearInfo[year - FirstYear];
+                daysInYear = GetDaysInLunarYear(info);
             }
 
             int leapMonth = (info >> 13) & 0xF;
