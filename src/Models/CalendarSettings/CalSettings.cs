@@ -47,12 +47,12 @@ namespace ColorfulCalendar.Models.CalendarSettings
         }
 
         /// <summary>
-        /// An empty store yields the defaults. Otherwise a fresh object is filled from the stored
-        /// values that are not null.
+        /// An empty store yields the defaults. Otherwise the defaults are overwritten by the stored
+        /// values that are present and not null.
         /// </summary>
         public static CalendarSettingsObject LoadCalendarSettings()
         {
-            var settingObject = new CalendarSettingsObject();
+            var settingObject = CalendarSettingsObject.LoadDefaultCalendarSettings();
             var pss = IsolatedStorageSettings.ApplicationSettings;
             if (pss == null || pss.Count == 0)
             {
@@ -60,28 +60,28 @@ namespace ColorfulCalendar.Models.CalendarSettings
             }
             else
             {
-                // With a non-empty store, a field whose stored value is null keeps what new
-                // CalendarSettingsObject gives it, not the default.
-                if (pss[CalendarSettingKeys.IsEnableLiveTile] != null)
+                // With a non-empty store, a field whose key is absent or whose stored value is null
+                // keeps the default; the indexer throws for an absent key, so Contains comes first.
+                if (pss.Contains(CalendarSettingKeys.IsEnableLiveTile) && pss[CalendarSettingKeys.IsEnableLiveTile] != null)
                 {
                     // The cast requires a bool, which is what SaveCalendarSettings writes.
                     settingObject.IsEnableLiveTile = (bool)pss[CalendarSettingKeys.IsEnableLiveTile];
                 }
-                if (pss[CalendarSettingKeys.CalendarBackgroundImagePath] != null)
+                if (pss.Contains(CalendarSettingKeys.CalendarBackgroundImagePath) && pss[CalendarSettingKeys.CalendarBackgroundImagePath] != null)
                 {
                     settingObject.CalendarBackgroundImagePath = pss[CalendarSettingKeys.CalendarBackgroundImagePath].ToString();
                 }
-                if (pss[CalendarSettingKeys.MonthCalendarTodayTileBackColor] != null)
+                if (pss.Contains(CalendarSettingKeys.MonthCalendarTodayTileBackColor) && pss[CalendarSettingKeys.MonthCalendarTodayTileBackColor] != null)
                 {
-                    // A fresh CalendarSettingsObject must already have a non-null
-                    // MonthCalendarSettings for these assignments.
+                    // The defaults object must already have a non-null MonthCalendarSettings for
+                    // these assignments.
                     settingObject.MonthCalendarSettings.TodayTileBackColor = pss[CalendarSettingKeys.MonthCalendarTodayTileBackColor].ToString();
                 }
-                if (pss[CalendarSettingKeys.MonthCalendarActiveMonthDayTileBackColor] != null)
+                if (pss.Contains(CalendarSettingKeys.MonthCalendarActiveMonthDayTileBackColor) && pss[CalendarSettingKeys.MonthCalendarActiveMonthDayTileBackColor] != null)
                 {
                     settingObject.MonthCalendarSettings.ActiveMonthDayTileBackColor = pss[CalendarSettingKeys.MonthCalendarActiveMonthDayTileBackColor].ToString();
                 }
-                if (pss[CalendarSettingKeys.MonthCalendarInactiveMonthDayTileBackColor] != null)
+                if (pss.Contains(CalendarSettingKeys.MonthCalendarInactiveMonthDayTileBackColor) && pss[CalendarSettingKeys.MonthCalendarInactiveMonthDayTileBackColor] != null)
                 {
                     settingObject.MonthCalendarSettings.InactiveMonthDayTileBackColor = pss[CalendarSettingKeys.MonthCalendarInactiveMonthDayTileBackColor].ToString();
                 }
