@@ -86,8 +86,6 @@ namespace ColorfulCalendar.Models
         /// </summary>
         public static string GetMonthEnglishName(int month)
         {            
-            // Reached only when no case matched, so it stays empty.
-            string weekName = "";
             switch (month)
             {
                 case 1:return "January";
@@ -103,7 +101,7 @@ namespace ColorfulCalendar.Models
                 case 11: return "November";
                 case 12: return "December";
             }
-            return weekName;
+            return "";
         }
     }
 }
