@@ -48,15 +48,15 @@ namespace ColorfulCalendar
 
             if (NavigationContext.QueryString.ContainsKey("year") && NavigationContext.QueryString["year"] != null)
             {
-                year = Convert.ToInt32(NavigationContext.QueryString["year"].ToString());
+                year = Convert.ToInt32(NavigationContext.QueryString["year"]);
             }
             if (NavigationContext.QueryString.ContainsKey("month") && NavigationContext.QueryString["month"] != null)
             {
-                month = Convert.ToInt32(NavigationContext.QueryString["month"].ToString());
+                month = Convert.ToInt32(NavigationContext.QueryString["month"]);
             }
             if (NavigationContext.QueryString.ContainsKey("day") && NavigationContext.QueryString["day"] != null)
             {
-                day = Convert.ToInt32(NavigationContext.QueryString["day"].ToString());
+                day = Convert.ToInt32(NavigationContext.QueryString["day"]);
             }
 
             // An impossible combination, or a non-numeric query value, throws here.
@@ -82,7 +82,6 @@ namespace ColorfulCalendar
         }
         private void GestureListener_DragDelta(object sender, DragDeltaGestureEventArgs e)
         {
-            double l = (double)this.flipDay.GetValue(Canvas.LeftProperty);                        
         }
         private void GestureListener_DragCompleted(object sender, DragCompletedGestureEventArgs e)
         {
@@ -198,8 +197,7 @@ namespace ColorfulCalendar
 
             // Renaming FlipDailyCalendar or moving it out of the UserControls sub-namespace makes
             // CreateInstance return null.
-            UserControl calendar = (UserControl)this.GetType().Assembly.CreateInstance(this.GetType().Namespace + ".UserControls.FlipDailyCalendar");
-            var flip = calendar as ColorfulCalendar.UserControls.FlipDailyCalendar;
+            var flip = this.GetType().Assembly.CreateInstance(this.GetType().Namespace + ".UserControls.FlipDailyCalendar") as FlipDailyCalendar;
             flip.Name = dayCalendarName;
             flip.Width = 400;
             flip.Height = 482;
@@ -235,22 +233,22 @@ namespace ColorfulCalendar
 
         private void miCustomTheme_Click(object sender, EventArgs e)
         {
-            NavigationService.Navigate(new Uri(string.Format("/ChooseThemeColors.xaml"), UriKind.Relative));
+            NavigationService.Navigate(new Uri("/ChooseThemeColors.xaml", UriKind.Relative));
         }
 
         private void miChangeBackgroundImage_Click(object sender, EventArgs e)
         {
-            NavigationService.Navigate(new Uri(string.Format("/ChangeBackgroundImage.xaml"), UriKind.Relative));
+            NavigationService.Navigate(new Uri("/ChangeBackgroundImage.xaml", UriKind.Relative));
         }
 
         private void miAbout_Click(object sender, EventArgs e)
         {
-            NavigationService.Navigate(new Uri(string.Format("/About.xaml"), UriKind.Relative));
+            NavigationService.Navigate(new Uri("/About.xaml", UriKind.Relative));
         }
 
         private void miHelp_Click(object sender, EventArgs e)
         {
-            NavigationService.Navigate(new Uri(string.Format("/HelpPage.xaml"), UriKind.Relative));
+            NavigationService.Navigate(new Uri("/HelpPage.xaml", UriKind.Relative));
         }
 
         private void AppBtnPrevDay_Click(object sender, EventArgs e)
