@@ -47,13 +47,13 @@ namespace ColorfulCalendar
             // non-numeric value or a month outside 1 to 12 throws.
             if (NavigationContext.QueryString.ContainsKey("year") && NavigationContext.QueryString["year"] != null)
             {
-                year = Convert.ToInt32(NavigationContext.QueryString["year"].ToString());
+                year = Convert.ToInt32(NavigationContext.QueryString["year"]);
             }
 
             month = DateTime.Now.Month;
             if (NavigationContext.QueryString.ContainsKey("month") && NavigationContext.QueryString["month"] != null)
             {
-                month = Convert.ToInt32(NavigationContext.QueryString["month"].ToString());
+                month = Convert.ToInt32(NavigationContext.QueryString["month"]);
             }
 
             this.curMonthFirstDate = new DateTime(year, month, 1);
@@ -68,39 +68,37 @@ namespace ColorfulCalendar
         private void LoadDayTiles(int year, int month)
         {
             // add the dates of previsous months and next months, to fill the calendar view
-            List<DateTime> dateList = new List<DateTime>(); ;
+            List<DateTime> dateList = new List<DateTime>();
 
-            // cur month
-            int year1 = year, month1 = month;
-            int curMonthDays = System.DateTime.DaysInMonth(year1, month1);
-            System.DateTime tempdate = new DateTime(year1, month1, 1);
+            int curMonthDays = System.DateTime.DaysInMonth(year, month);
+            System.DateTime firstDayOfMonth = new DateTime(year, month, 1);
 
             // previous month
-            if ((int)tempdate.DayOfWeek > 0)
+            if (firstDayOfMonth.DayOfWeek > DayOfWeek.Sunday)
             {
                 // Counts down so the previous month's days are added oldest first; a month
                 // starting on Wednesday (3) gets three of them.
-                for (int i = (int)tempdate.DayOfWeek; i > 0; i--)
+                for (int i = (int)firstDayOfMonth.DayOfWeek; i > 0; i--)
                 {
-                    dateList.Add(tempdate.AddDays(-i));
+                    dateList.Add(firstDayOfMonth.AddDays(-i));
                 }
             }
 
             // cur month
             for (int i = 1; i <= curMonthDays; i++)
             {
-                dateList.Add(new DateTime(year1, month1, i));
+                dateList.Add(new DateTime(year, month, i));
             }
 
             // next month
-            System.DateTime tempdate2 = new DateTime(year1, month1, curMonthDays);
+            System.DateTime lastDayOfMonth = new DateTime(year, month, curMonthDays);
             // A month ending on Saturday (6) needs no trailing days; one ending on Thursday (4)
             // gets two.
-            if ((int)tempdate2.DayOfWeek < 6)
+            if (lastDayOfMonth.DayOfWeek < DayOfWeek.Saturday)
             {
-                for (int i = 1; i <= 6 - (int)tempdate2.DayOfWeek; i++)
+                for (int i = 1; i <= DayOfWeek.Saturday - lastDayOfMonth.DayOfWeek; i++)
                 {
-                    dateList.Add(tempdate2.AddDays(i));
+                    dateList.Add(lastDayOfMonth.AddDays(i));
                 }
             }
 
@@ -120,8 +118,7 @@ namespace ColorfulCalendar
 
                 // The type name is built from this page's namespace, so moving or renaming DayTile
                 // makes CreateInstance return null and SetValue below throw.
-                UserControl userControl = (UserControl)this.GetType().Assembly.CreateInstance(this.GetType().Namespace + ".UserControls.DayTile");
-                DayTile dayTile = userControl as DayTile;
+                DayTile dayTile = this.GetType().Assembly.CreateInstance(this.GetType().Namespace + ".UserControls.DayTile") as DayTile;
                 dayTile.SetValue(Canvas.LeftProperty, x);
                 dayTile.SetValue(Canvas.TopProperty, y);
 
