@@ -33,7 +33,7 @@ namespace ColorfulCalendar.UserControls
                 month = date.Month;
                 year = date.Year;
                 // No zero padding: year 2012 and month 3 give "2012年3月".
-                this.TxtMonth.Text = String.Format("{0}年{1}月", year.ToString(), month.ToString());
+                this.TxtMonth.Text = String.Format("{0}年{1}月", year, month);
                 // Both branches set the brush, so a control reused for a weekday drops the orange
                 // left by an earlier weekend date.
                 if (date.DayOfWeek == DayOfWeek.Saturday || date.DayOfWeek == DayOfWeek.Sunday)
